@@ -15,18 +15,18 @@ public class Database
     {
 
 
-        csv = new CSVReader(path + @"\PokemónCard Set 1 - Ataques.csv");
+        csv = new CSVReader(path + @"/PokemónCard Set 1 - Ataques.csv");
         csv.cargarListaAtaques(ataques, ataquesEsp);
 
         // The Pokemon file is read a second time so cartas can be shuffled and drawn from, while
         // cartasDos keeps every card for lookups by number.
-        csv = new CSVReader(path + @"\PokemónCard Set 1 - Pokemon.csv");
+        csv = new CSVReader(path + @"/PokemónCard Set 1 - Pokemon.csv");
         csv.cargarListaPokemons(cartas, ataques, ataquesEsp);
 
-        csv = new CSVReader(path + @"\PokemónCard Set 1 - Pokemon.csv");
+        csv = new CSVReader(path + @"/PokemónCard Set 1 - Pokemon.csv");
         csv.cargarListaPokemons(cartasDos, ataques, ataquesEsp);
 
-        csv = new CSVReader(path + @"\PokemónCard Set 1 - Tipos.csv");
+        csv = new CSVReader(path + @"/PokemónCard Set 1 - Tipos.csv");
         csv.cargarTablaTipos(tablaTipos);
 
         Shuffle();
