@@ -120,9 +120,9 @@ public class Escena
 
     public static Carta carta(GameObject go) => go.GetComponent<CardHandler>().getCarta();
 
-    /// <summary>The host's cards in PlayerArea, and the first of them that is a first-stage card, which pays full price.</summary>
-    public GameObject[] cartasJugador() => Enumerable.Range(0, areaJugador.transform.childCount).Select(i => areaJugador.transform.GetChild(i).gameObject).ToArray();
-    public GameObject primeraEtapa() => cartasJugador().First(c => carta(c).getEv1() == "" || carta(c).getEv1() == carta(c).getNombre());
+    /// <summary>The cards in a zone, and the host's first card in PlayerArea that is a first-stage card, which pays full price.</summary>
+    public static GameObject[] cartas(GameObject zona) => Enumerable.Range(0, zona.transform.childCount).Select(i => zona.transform.GetChild(i).gameObject).ToArray();
+    public GameObject primeraEtapa() => cartas(areaJugador).First(c => carta(c).getEv1() == "" || carta(c).getEv1() == carta(c).getNombre());
 
     /// <summary>What the screen shows of a zone: each card's name and price as its Texts show them.</summary>
     public static string mostrar(GameObject zona)

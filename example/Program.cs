@@ -11,7 +11,7 @@ Console.WriteLine("Reparto: " + Escena.mostrar(escena.areaEnemigo));
 
 // The host pays a first-stage card from its hand with as many other cards on the discard pile as it costs.
 GameObject jugada = escena.primeraEtapa();
-GameObject[] otras = escena.cartasJugador().Where(c => c != jugada).ToArray();
+GameObject[] otras = Escena.cartas(escena.areaJugador).Where(c => c != jugada).ToArray();
 Escena.arrastrar(otras[0], escena.mano, 0);
 Console.WriteLine("Mueve a la mano: " + Escena.mostrar(escena.mano));
 for (int i = 1; i <= Escena.carta(jugada).getPrecio(); i++) Escena.arrastrar(otras[i], escena.descarte, i);

@@ -14,9 +14,9 @@ public class EscenaTests
     public void robarLlenaLasCarasDeAmbasManos()
     {
         escena.robar();
-        GameObject[] rivales = Enumerable.Range(0, escena.areaEnemigo.transform.childCount).Select(i => escena.areaEnemigo.transform.GetChild(i).gameObject).ToArray();
-        GameObject[] todas = escena.cartasJugador().Concat(rivales).ToArray();
-        Assert.Equal((10, 10), (escena.cartasJugador().Length, rivales.Length));
+        GameObject[] rivales = Escena.cartas(escena.areaEnemigo);
+        GameObject[] todas = Escena.cartas(escena.areaJugador).Concat(rivales).ToArray();
+        Assert.Equal((10, 10), (Escena.cartas(escena.areaJugador).Length, rivales.Length));
         Assert.Equal(20, todas.Select(c => texto(c, 2)).Distinct().Count());
         foreach (GameObject c in todas)
         {
@@ -31,7 +31,7 @@ public class EscenaTests
     public void arrastrarYSoltar()
     {
         escena.robar();
-        GameObject[] cartas = escena.cartasJugador();
+        GameObject[] cartas = Escena.cartas(escena.areaJugador);
         Escena.arrastrar(cartas[0], escena.dropZone, 0);
         Escena.arrastrar(cartas[1], escena.dropZone, 0);
         Assert.Same(escena.dropZone.transform, cartas[0].transform.parent);
@@ -62,7 +62,7 @@ public class EscenaTests
         Assert.False(gameManager.getQuiereJugar());
 
         GameObject jugada = escena.primeraEtapa();
-        GameObject[] otras = escena.cartasJugador().Where(c => c != jugada).ToArray();
+        GameObject[] otras = Escena.cartas(escena.areaJugador).Where(c => c != jugada).ToArray();
         Escena.arrastrar(jugada, escena.dropZone, 0);
         for (int i = 0; i <= Escena.carta(jugada).getPrecio(); i++) Escena.arrastrar(otras[i], escena.descarte, 0);
         boton.OnClick();
@@ -105,7 +105,7 @@ public class EscenaTests
     public void cadaClicSumaUno()
     {
         escena.robar();
-        GameObject carta = escena.cartasJugador()[0];
+        GameObject carta = Escena.cartas(escena.areaJugador)[0];
         escena.jugador.CmdIncrementClick(carta);
         escena.jugador.CmdIncrementClick(carta);
         Assert.Equal(2, carta.GetComponent<IncrementClick>().NumberOfClicks);
