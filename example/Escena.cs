@@ -127,12 +127,6 @@ public class Escena
     /// <summary>What the screen shows of a zone: each card's name and price as its Texts show them.</summary>
     public static string mostrar(GameObject zona)
     {
-        string texto = zona.name + ":";
-        for (int i = 0; i < zona.transform.childCount; i++)
-        {
-            Transform c = zona.transform.GetChild(i);
-            texto += " " + c.GetChild(2).GetComponent<Text>().text + " (" + c.GetChild(3).GetComponent<Text>().text + ")";
-        }
-        return texto;
+        return zona.name + ":" + string.Concat(cartas(zona).Select(c => " " + c.transform.GetChild(2).GetComponent<Text>().text + " (" + c.transform.GetChild(3).GetComponent<Text>().text + ")"));
     }
 }
