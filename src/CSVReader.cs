@@ -21,7 +21,7 @@ class CSVReader
     public void cargarListaPokemons(List<Carta> mazo, List<Ataque> ataques, List<AtaqueEspecial> ataquesEsp)
     {   
         //Open CSV file to read
-        System.IO.StreamReader file = new System.IO.StreamReader(path);
+        using System.IO.StreamReader file = new System.IO.StreamReader(path);
 
         bool finalArchivo = false;
         //Skip header
@@ -155,7 +155,7 @@ class CSVReader
     public void cargarListaAtaques(List<Ataque> mazo, List<AtaqueEspecial> ataquesEsp)
     {
         //Open CSV file to read
-        System.IO.StreamReader file = new System.IO.StreamReader(path);
+        using System.IO.StreamReader file = new System.IO.StreamReader(path);
 
         bool finalArchivo = false;
         //Skip header
@@ -225,7 +225,7 @@ class CSVReader
     /// </summary>
     public void cargarTablaTipos(List<string[]> mazo)
     {
-        System.IO.StreamReader file = new System.IO.StreamReader(path);
+        using System.IO.StreamReader file = new System.IO.StreamReader(path);
 
         bool finalArchivo = false;
         //Skip header

@@ -82,6 +82,8 @@ public class EscenaTests
         Assert.True(gameManager.getQuiereJugarRival());
         Assert.Equal(0f, alfa(deRival.transform.GetChild(12).gameObject));
         Assert.Equal(0f, alfa(deRival.transform.GetChild(13).gameObject));
+        deRival.GetComponent<CardFlipper>().Flip();
+        Assert.Equal((1f, 1f), (alfa(deRival.transform.GetChild(12).gameObject), alfa(deRival.transform.GetChild(13).gameObject)));
     }
 
     [Fact]
