@@ -84,12 +84,12 @@ class CSVReader
             atq1 = toCreateCard[6];
             string atq2 = "";
             atq2 = toCreateCard[9];
-            string evo = "";
-            evo = toCreateCard[14];
             string ev1 = "";
-            ev1 = toCreateCard[15];
+            ev1 = toCreateCard[14];
             string ev2 = "";
-            ev2 = toCreateCard[16];
+            ev2 = toCreateCard[15];
+            string ev3 = "";
+            ev3 = toCreateCard[16];
 
             // If no attack matches, these placeholders stay. Their empty type makes CardHandler
             // skip the type icon.
@@ -117,7 +117,7 @@ class CSVReader
 
             Color color = findColor(tipo);
 
-            Carta carta = new Carta(numero, nombre, precio, tipo, vida, velocidad, attack1, attack2,evo,ev1,ev2, color);
+            Carta carta = new Carta(numero, nombre, precio, tipo, vida, velocidad, attack1, attack2,ev1,ev2,ev3, color);
             mazo.Add(carta);
 
         }
@@ -152,7 +152,7 @@ class CSVReader
     /// Rows need at least five fields. If column 3 or 4 is blank, the attack goes into both lists;
     /// otherwise it goes only into ataquesEsp.
     /// </summary>
-    public void cargarListaAtaques(List<Ataque> mazo, List<AtaqueEspecial> ataquesEsp)
+    public void cargarListaAtaques(List<Ataque> ataques, List<AtaqueEspecial> ataquesEsp)
     {
         //Open CSV file to read
         using System.IO.StreamReader file = new System.IO.StreamReader(path);
@@ -199,7 +199,7 @@ class CSVReader
             if (toCreateCard[3] == "" || toCreateCard[4] == "")
             {
                 Ataque atq = new Ataque(nombre, tipo, danio);
-                mazo.Add(atq);
+                ataques.Add(atq);
                 AtaqueEspecial atqEsp = new AtaqueEspecial(nombre, tipo, danio, "", false);
                 ataquesEsp.Add(atqEsp);
             }
@@ -223,7 +223,7 @@ class CSVReader
     /// Rows need at least three fields. Later columns are ignored, and each row is kept as a {tipo,
     /// debilidad, habilidad} array.
     /// </summary>
-    public void cargarTablaTipos(List<string[]> mazo)
+    public void cargarTablaTipos(List<string[]> tablaTipos)
     {
         using System.IO.StreamReader file = new System.IO.StreamReader(path);
 
@@ -260,7 +260,7 @@ class CSVReader
             string[] fsetDebil = { tipo, tipoDebilidad, habilidad };
 
             //Put set in the list
-            mazo.Add(fsetDebil);
+            tablaTipos.Add(fsetDebil);
 
 
         }
