@@ -45,10 +45,8 @@ class CSVReader
             //Cast to int in case the number is empty
             int number = 0;
 
-            string numero = "";
-            numero = toCreateCard[0];
-            string nombre = "";
-            nombre = toCreateCard[1];
+            string numero = toCreateCard[0];
+            string nombre = toCreateCard[1];
             // Non-numeric values fall back to 0, not only blank ones.
             int precio;
             if (int.TryParse(toCreateCard[2], out number))
@@ -59,8 +57,7 @@ class CSVReader
             {
                 precio = 0;
             }
-            string tipo = "";
-            tipo = toCreateCard[3];
+            string tipo = toCreateCard[3];
             int vida;
             if (int.TryParse(toCreateCard[4], out number))
             {
@@ -80,16 +77,11 @@ class CSVReader
                 velocidad = 0;
             }
 
-            string atq1 = "";
-            atq1 = toCreateCard[6];
-            string atq2 = "";
-            atq2 = toCreateCard[9];
-            string ev1 = "";
-            ev1 = toCreateCard[14];
-            string ev2 = "";
-            ev2 = toCreateCard[15];
-            string ev3 = "";
-            ev3 = toCreateCard[16];
+            string atq1 = toCreateCard[6];
+            string atq2 = toCreateCard[9];
+            string ev1 = toCreateCard[14];
+            string ev2 = toCreateCard[15];
+            string ev3 = toCreateCard[16];
 
             // If no attack matches, these placeholders stay. Their empty type makes CardHandler
             // skip the type icon.
@@ -182,10 +174,8 @@ class CSVReader
             //Cast to int in case the number is empty
             int number = 0;
 
-            string nombre = "";
-            nombre = toCreateCard[0];
-            string tipo = "";
-            tipo = toCreateCard[1];
+            string nombre = toCreateCard[0];
+            string tipo = toCreateCard[1];
             int danio;
             if (int.TryParse(toCreateCard[2], out number))
             {
@@ -205,8 +195,7 @@ class CSVReader
             }
             else
             {
-                string parametro = "";
-                parametro = toCreateCard[3];
+                string parametro = toCreateCard[3];
                 bool afecta;
                 // Only the exact value "Mi" gives false.
                 if (toCreateCard[4] == "Mi") afecta = false;
@@ -250,12 +239,9 @@ class CSVReader
             //   0       1     2  
 
 
-            string tipo = "";
-            tipo = toCreateCard[0];
-            string tipoDebilidad = "";
-            tipoDebilidad = toCreateCard[1];
-            string habilidad = "";
-            habilidad = toCreateCard[2];
+            string tipo = toCreateCard[0];
+            string tipoDebilidad = toCreateCard[1];
+            string habilidad = toCreateCard[2];
 
             string[] fsetDebil = { tipo, tipoDebilidad, habilidad };
 

@@ -114,7 +114,6 @@ public class Carta
     /// </summary>
     public string getEvoluciones()
     {
-        string devolver = "";
         if (ev3 != "")
         {
 
@@ -126,7 +125,7 @@ public class Carta
             return ev1 + "->" + ev2;
         }
 
-        return devolver;
+        return "";
     }
 
     public Ataque getAtaque1()

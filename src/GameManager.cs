@@ -47,13 +47,11 @@ public class GameManager : NetworkBehaviour
     /// </summary>
     public void setOk(bool valor)
     {
-        PlayerManager pm = NetworkClient.localPlayer.gameObject.GetComponent<PlayerManager>();
         this.quiereJugar = valor;
 
     }
     public void setOkRival(bool valor)
     {
-        PlayerManager pm = NetworkClient.localPlayer.gameObject.GetComponent<PlayerManager>();
         this.quiereJugarRival = valor;
         Debug.Log("Dentro de GameManager haciendo = SetOKRival con valor= " + valor);
 
